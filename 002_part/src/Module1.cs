@@ -1,0 +1,530 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+
+internal partial class Module1
+{
+	/// <summary>
+	/// Every import below uses the cdecl convention and skips the runtime security stack walk on
+	/// each call. The pointer-returning imports hand back native memory that these wrappers never
+	/// free or copy.
+	/// </summary>
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	public extern unsafe static sbyte* gn_error_print(gn_error param0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	public extern unsafe static gn_error gn_sms_delete_no_validate(gn_data* param0, gn_statemachine* param1);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	public extern unsafe static gn_error gn_sms_delete(gn_data* param0, gn_statemachine* param1);
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	public extern unsafe static gn_error gn_sms_get_folder_changes(gn_data* param0, gn_statemachine* param1, int param2);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	public extern unsafe static gn_error gn_sms_get_no_validate(gn_data* param0, gn_statemachine* param1);
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public extern unsafe static gn_error gn_sms_get(gn_data* param0, gn_statemachine* param1);
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	public extern unsafe static gn_error gn_sms_save(gn_data* param0, gn_statemachine* param1);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	public extern unsafe static void* memcpy(void* param0, void* param1, uint param2);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	public extern unsafe static gn_error gn_wap_push_encode(gn_wap_push* param0);
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	public extern unsafe static void gn_wap_push_init(gn_wap_push* param0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	public extern unsafe static gn_error gn_sms_send(gn_data* param0, gn_statemachine* param1);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	public extern unsafe static int gn_char_def_alphabet(byte* param0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	public extern unsafe static uint strlen(sbyte* param0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	public extern unsafe static int strncpy_s(sbyte* param0, uint param1, sbyte* param2, uint param3);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	public extern unsafe static void free(void* param0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	public extern unsafe static int strcpy_s(sbyte* param0, uint param1, sbyte* param2);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	public extern unsafe static gn_error gn_sm_functions(gn_operation param0, gn_data* param1, gn_statemachine* param2);
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	public extern unsafe static void* calloc(uint param0, uint param1);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	public extern unsafe static void gn_sms_default_submit(gn_sms* param0);
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public extern static int gn_timestamp_isvalid(gn_timestamp param0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	public extern unsafe static sbyte* gn_memory_type2str(gn_memory_type param0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	public extern unsafe static gn_memory_type gn_str2memory_type(sbyte* param0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	public extern unsafe static sbyte* gn_lib_get_supported_phone_model(int param0);
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	public extern unsafe static gn_error gn_lib_phonebook_entry_delete(gn_statemachine* param0, gn_memory_type param1, int param2);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	public extern unsafe static gn_error gn_lib_get_pb_subentry(gn_statemachine* param0, int param1, gn_phonebook_entry_type* param2, gn_phonebook_number_type* param3, sbyte** param4);
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	public extern unsafe static int gn_lib_get_pb_num_subentries(gn_statemachine* param0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	public extern unsafe static gn_timestamp gn_lib_get_pb_date(gn_statemachine* param0);
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public extern unsafe static int gn_lib_get_pb_location(gn_statemachine* param0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	public extern unsafe static gn_memory_type gn_lib_get_pb_memtype(gn_statemachine* param0);
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public extern unsafe static gn_phonebook_group_type gn_lib_get_pb_caller_group(gn_statemachine* param0);
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	public extern unsafe static sbyte* gn_lib_get_pb_number(gn_statemachine* param0);
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	public extern unsafe static sbyte* gn_lib_get_pb_name(gn_statemachine* param0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	public extern unsafe static gn_error gn_lib_phonebook_read_entry(gn_statemachine* param0, gn_memory_type param1, int param2);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	public extern unsafe static int gn_lib_phonebook_entry_isempty(gn_statemachine* param0, gn_memory_type param1, int param2);
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	public extern unsafe static gn_error gn_lib_addressbook_memstat(gn_statemachine* param0, gn_memory_type param1, int* param2, int* param3);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	public extern unsafe static sbyte* gn_lib_cfg_get(sbyte* param0, sbyte* param1);
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	public extern unsafe static sbyte* gn_lib_get_phone_imei(gn_statemachine* param0);
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public extern unsafe static sbyte* gn_lib_get_phone_revision(gn_statemachine* param0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	public extern unsafe static sbyte* gn_lib_get_phone_manufacturer(gn_statemachine* param0);
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	public extern unsafe static sbyte* gn_lib_get_phone_product_name(gn_statemachine* param0);
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public extern unsafe static sbyte* gn_lib_get_phone_model(gn_statemachine* param0);
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	public extern unsafe static gn_error gn_lib_phone_close(gn_statemachine* param0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	public extern unsafe static gn_error gn_lib_phone_open(gn_statemachine* param0);
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public extern unsafe static gn_error gn_lib_phoneprofile_free(gn_statemachine** param0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	public extern unsafe static gn_error gn_lib_phoneprofile_load(sbyte* param0, gn_statemachine** param1);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	public extern unsafe static gn_error gn_lib_lasterror(gn_statemachine* param0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	public extern static void gn_lib_library_free();
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	public extern static uint gn_lib_version();
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	public extern unsafe static void* memset(void* param0, int param1, uint param2);
+
+	internal static uint version()
+	{
+		return gn_lib_version();
+	}
+
+	internal static void library_free()
+	{
+		gn_lib_library_free();
+	}
+
+	/// <summary>
+	/// Reports the last error recorded on the state machine bk, not the result of any one call made
+	/// here.
+	/// </summary>
+	internal unsafe static gn_error lasterror()
+	{
+		gn_error result = gn_lib_lasterror(bk);
+		return result;
+	}
+
+	/// <summary>
+	/// Opens the phone for the state machine bk, which must already be loaded. The result code is
+	/// returned unchanged whether or not the open succeeds.
+	/// </summary>
+	internal unsafe static gn_error phone_open()
+	{
+		gn_error gn_error = gn_lib_phone_open(bk);
+		if (gn_error == gn_error.GN_ERR_NONE)
+		{
+			// The data block sits at a fixed byte offset of 916 inside the state machine that bk
+			// points to, so bj is only set after a successful open; until then the SMS wrappers,
+			// which all go through bj, have no block to use. The offset depends on the native
+			// struct layout and must change with it.
+			bj = (gn_data*)((nint)bk + 916);
+		}
+		gn_error result = gn_error;
+		return result;
+	}
+
+	/// <summary>
+	/// Leaves bj unchanged, so after a close it still points into bk and the SMS wrappers must not
+	/// be called until the phone is opened again.
+	/// </summary>
+	internal unsafe static gn_error phone_close()
+	{
+		return gn_lib_phone_close(bk);
+	}
+
+	/// <summary>
+	/// The model and the other phone detail getters below return native strings that belong to the
+	/// library; the caller must not free them.
+	/// </summary>
+	internal unsafe static sbyte* get_phone_model()
+	{
+		sbyte* result = gn_lib_get_phone_model(bk);
+		return result;
+	}
+
+	internal unsafe static sbyte* get_phone_product_name()
+	{
+		sbyte* result = gn_lib_get_phone_product_name(bk);
+		return result;
+	}
+
+	internal unsafe static sbyte* get_phone_manufacturer()
+	{
+		sbyte* result = gn_lib_get_phone_manufacturer(bk);
+		return result;
+	}
+
+	internal unsafe static sbyte* get_phone_revision()
+	{
+		sbyte* result = gn_lib_get_phone_revision(bk);
+		return result;
+	}
+
+	internal unsafe static sbyte* get_phone_imei()
+	{
+		sbyte* result = gn_lib_get_phone_imei(bk);
+		return result;
+	}
+
+	internal unsafe static sbyte* cfg_get(sbyte* section, sbyte* key)
+	{
+		sbyte* result = gn_lib_cfg_get(section, key);
+		return result;
+	}
+
+	/// <summary>
+	/// Both counts are written through the caller's pointers, which must point at writable ints.
+	/// </summary>
+	internal unsafe static gn_error addressbook_memstat(gn_memory_type memory_type, int* num_used, int* num_free)
+	{
+		gn_error result = gn_lib_addressbook_memstat(bk, memory_type, num_used, num_free);
+		return result;
+	}
+
+	internal unsafe static int phonebook_entry_isempty(gn_memory_type memory_type, int index)
+	{
+		int result = gn_lib_phonebook_entry_isempty(bk, memory_type, index);
+		return result;
+	}
+
+	/// <summary>
+	/// Reads one entry into the state held by bk; the get_pb_ getters below return fields of the
+	/// most recently read entry.
+	/// </summary>
+	internal unsafe static gn_error phonebook_read_entry(gn_memory_type memory_type, int index)
+	{
+		gn_error result = gn_lib_phonebook_read_entry(bk, memory_type, index);
+		return result;
+	}
+
+	internal unsafe static sbyte* get_pb_name()
+	{
+		sbyte* result = gn_lib_get_pb_name(bk);
+		return result;
+	}
+
+	internal unsafe static sbyte* get_pb_number()
+	{
+		sbyte* result = gn_lib_get_pb_number(bk);
+		return result;
+	}
+
+	internal unsafe static gn_phonebook_group_type get_pb_caller_group()
+	{
+		gn_phonebook_group_type result = gn_lib_get_pb_caller_group(bk);
+		return result;
+	}
+
+	internal unsafe static gn_memory_type get_pb_memtype()
+	{
+		gn_memory_type result = gn_lib_get_pb_memtype(bk);
+		return result;
+	}
+
+	internal unsafe static int get_pb_location()
+	{
+		int result = gn_lib_get_pb_location(bk);
+		return result;
+	}
+
+	internal unsafe static gn_timestamp get_pb_date()
+	{
+		gn_timestamp result = gn_lib_get_pb_date(bk);
+		return result;
+	}
+
+	internal unsafe static int get_pb_num_subentries()
+	{
+		int result = gn_lib_get_pb_num_subentries(bk);
+		return result;
+	}
+
+	/// <summary>
+	/// index selects a sub-entry of the current entry and should stay below get_pb_num_subentries.
+	/// The three out pointers must be writable.
+	/// </summary>
+	internal unsafe static gn_error get_pb_subentry(int index, gn_phonebook_entry_type* entry_type, gn_phonebook_number_type* number_type, sbyte** number)
+	{
+		gn_error result = gn_lib_get_pb_subentry(bk, index, entry_type, number_type, number);
+		return result;
+	}
+
+	internal unsafe static gn_error phonebook_entry_delete(gn_memory_type memory_type, int index)
+	{
+		gn_error result = gn_lib_phonebook_entry_delete(bk, memory_type, index);
+		return result;
+	}
+
+	internal unsafe static sbyte* get_supported_phone_model(int num)
+	{
+		sbyte* result = gn_lib_get_supported_phone_model(num);
+		return result;
+	}
+
+	internal unsafe static gn_memory_type str2memory_type(sbyte* s)
+	{
+		gn_memory_type result = gn_str2memory_type(s);
+		return result;
+	}
+
+	internal unsafe static sbyte* memory_type2str(gn_memory_type mt)
+	{
+		sbyte* result = gn_memory_type2str(mt);
+		return result;
+	}
+
+	internal static int timestamp_isvalid(gn_timestamp dt)
+	{
+		int result = gn_timestamp_isvalid(dt);
+		return result;
+	}
+
+	/// <summary>
+	/// Stores the caller's message pointer into the data block at byte offset 12 before the call,
+	/// because the native save reads the message from the data block rather than from an argument.
+	/// The caller keeps ownership of sms, and the pointer stays in the data block after the call
+	/// returns.
+	/// </summary>
+	internal unsafe static gn_error sms_save(gn_sms* sms)
+	{
+		*(gn_sms**)((nint)bj + 12) = sms;
+		gn_error result = gn_sms_save(bj, bk);
+		return result;
+	}
+
+	/// <summary>
+	/// The native call fills whatever message the data block points to at offset 12, then 19060
+	/// bytes are copied from there into the caller's buffer. The caller's buffer must hold at least
+	/// 19060 bytes, and the offset-12 pointer must already point at a valid message, for example
+	/// one left by an earlier save or delete, since this method does not set it.
+	/// </summary>
+	internal unsafe static gn_error sms_get(gn_sms* sms)
+	{
+		gn_error result = gn_sms_get(bj, bk);
+		// The copy runs even when the native call returns an error, so the caller's buffer is
+		// overwritten either way; check the returned code before trusting the contents.
+		memcpy(sms, *(gn_sms**)((nint)bj + 12), 19060u);
+		return result;
+	}
+
+	/// <summary>
+	/// Same contract as sms_get: the offset-12 pointer must already be set, the caller's buffer
+	/// must take 19060 bytes, and the copy happens whatever the result.
+	/// </summary>
+	internal unsafe static gn_error sms_get_no_validate(gn_sms* sms)
+	{
+		gn_error result = gn_sms_get_no_validate(bj, bk);
+		memcpy(sms, *(gn_sms**)((nint)bj + 12), 19060u);
+		return result;
+	}
+
+	/// <summary>
+	/// Works on the data block bj, so it needs a successful phone_open first.
+	/// </summary>
+	internal unsafe static gn_error sms_get_folder_changes(int has_folders)
+	{
+		gn_error result = gn_sms_get_folder_changes(bj, bk, has_folders);
+		return result;
+	}
+
+	/// <summary>
+	/// Points the data block at the caller's message first, because the native delete finds its
+	/// target through the data block, not through an argument.
+	/// </summary>
+	internal unsafe static gn_error sms_delete(gn_sms* sms)
+	{
+		*(gn_sms**)((nint)bj + 12) = sms;
+		gn_error result = gn_sms_delete(bj, bk);
+		return result;
+	}
+
+	/// <summary>
+	/// Same order as sms_delete: the offset-12 pointer must be written before the native call reads
+	/// it.
+	/// </summary>
+	internal unsafe static gn_error sms_delete_no_validate(gn_sms* sms)
+	{
+		*(gn_sms**)((nint)bj + 12) = sms;
+		gn_error result = gn_sms_delete_no_validate(bj, bk);
+		return result;
+	}
+
+	/// <summary>
+	/// Returns a native string for the error code; it is not copied here.
+	/// </summary>
+	internal unsafe static sbyte* error_print(gn_error e)
+	{
+		sbyte* result = gn_error_print(e);
+		return result;
+	}
+}
