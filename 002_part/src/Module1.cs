@@ -11,247 +11,247 @@ internal partial class Module1
 	/// </summary>
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	public extern unsafe static sbyte* gn_error_print(gn_error param0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	public extern unsafe static gn_error gn_sms_delete_no_validate(gn_data* param0, gn_statemachine* param1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	public extern unsafe static gn_error gn_sms_delete(gn_data* param0, gn_statemachine* param1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern unsafe static gn_error gn_sms_get_folder_changes(gn_data* param0, gn_statemachine* param1, int param2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	public extern unsafe static gn_error gn_sms_get_no_validate(gn_data* param0, gn_statemachine* param1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public extern unsafe static gn_error gn_sms_get(gn_data* param0, gn_statemachine* param1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern unsafe static gn_error gn_sms_save(gn_data* param0, gn_statemachine* param1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	public extern unsafe static void* memcpy(void* param0, void* param1, uint param2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	public extern unsafe static gn_error gn_wap_push_encode(gn_wap_push* param0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern unsafe static void gn_wap_push_init(gn_wap_push* param0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	public extern unsafe static gn_error gn_sms_send(gn_data* param0, gn_statemachine* param1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	public extern unsafe static int gn_char_def_alphabet(byte* param0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern unsafe static uint strlen(sbyte* param0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern unsafe static int strncpy_s(sbyte* param0, uint param1, sbyte* param2, uint param3);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	public extern unsafe static void free(void* param0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern unsafe static int strcpy_s(sbyte* param0, uint param1, sbyte* param2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	public extern unsafe static gn_error gn_sm_functions(gn_operation param0, gn_data* param1, gn_statemachine* param2);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern unsafe static void* calloc(uint param0, uint param1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	public extern unsafe static void gn_sms_default_submit(gn_sms* param0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public extern static int gn_timestamp_isvalid(gn_timestamp param0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	public extern unsafe static sbyte* gn_memory_type2str(gn_memory_type param0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	public extern unsafe static gn_memory_type gn_str2memory_type(sbyte* param0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	public extern unsafe static sbyte* gn_lib_get_supported_phone_model(int param0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern unsafe static gn_error gn_lib_phonebook_entry_delete(gn_statemachine* param0, gn_memory_type param1, int param2);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern unsafe static gn_error gn_lib_get_pb_subentry(gn_statemachine* param0, int param1, gn_phonebook_entry_type* param2, gn_phonebook_number_type* param3, sbyte** param4);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern unsafe static int gn_lib_get_pb_num_subentries(gn_statemachine* param0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern unsafe static gn_timestamp gn_lib_get_pb_date(gn_statemachine* param0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public extern unsafe static int gn_lib_get_pb_location(gn_statemachine* param0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	public extern unsafe static gn_memory_type gn_lib_get_pb_memtype(gn_statemachine* param0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public extern unsafe static gn_phonebook_group_type gn_lib_get_pb_caller_group(gn_statemachine* param0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern unsafe static sbyte* gn_lib_get_pb_number(gn_statemachine* param0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern unsafe static sbyte* gn_lib_get_pb_name(gn_statemachine* param0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern unsafe static gn_error gn_lib_phonebook_read_entry(gn_statemachine* param0, gn_memory_type param1, int param2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	public extern unsafe static int gn_lib_phonebook_entry_isempty(gn_statemachine* param0, gn_memory_type param1, int param2);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern unsafe static gn_error gn_lib_addressbook_memstat(gn_statemachine* param0, gn_memory_type param1, int* param2, int* param3);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern unsafe static sbyte* gn_lib_cfg_get(sbyte* param0, sbyte* param1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern unsafe static sbyte* gn_lib_get_phone_imei(gn_statemachine* param0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public extern unsafe static sbyte* gn_lib_get_phone_revision(gn_statemachine* param0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	public extern unsafe static sbyte* gn_lib_get_phone_manufacturer(gn_statemachine* param0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern unsafe static sbyte* gn_lib_get_phone_product_name(gn_statemachine* param0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public extern unsafe static sbyte* gn_lib_get_phone_model(gn_statemachine* param0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern unsafe static gn_error gn_lib_phone_close(gn_statemachine* param0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	public extern unsafe static gn_error gn_lib_phone_open(gn_statemachine* param0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public extern unsafe static gn_error gn_lib_phoneprofile_free(gn_statemachine** param0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	public extern unsafe static gn_error gn_lib_phoneprofile_load(sbyte* param0, gn_statemachine** param1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	public extern unsafe static gn_error gn_lib_lasterror(gn_statemachine* param0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	public extern static void gn_lib_library_free();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("gnokii", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern static uint gn_lib_version();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
+	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	public extern unsafe static void* memset(void* param0, int param1, uint param2);
 
 	internal static uint version()

@@ -6,6 +6,14 @@ namespace GnokiiDLL_VB.My {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner." +
         "SettingsSingleFileGenerator", "14.0.0.0")]
     internal sealed partial class MySettings : global::System.Configuration.ApplicationSettingsBase {
+        
+        private static MySettings defaultInstance = ((MySettings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new MySettings())));
+        
+        public static MySettings Default {
+            get {
+                return defaultInstance;
+            }
+        }
     }
     
     [global::Microsoft.VisualBasic.CompilerServices.StandardModuleAttribute()]
