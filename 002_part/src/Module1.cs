@@ -254,11 +254,13 @@ internal partial class Module1
 	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	public extern unsafe static void* memset(void* param0, int param1, uint param2);
 
+	[UnmanagedCallersOnly(EntryPoint = "version")]
 	internal static uint version()
 	{
 		return gn_lib_version();
 	}
 
+	[UnmanagedCallersOnly(EntryPoint = "library_free")]
 	internal static void library_free()
 	{
 		gn_lib_library_free();
@@ -268,6 +270,7 @@ internal partial class Module1
 	/// Reports the last error recorded on the state machine bk, not the result of any one call made
 	/// here.
 	/// </summary>
+	[UnmanagedCallersOnly(EntryPoint = "lasterror")]
 	internal unsafe static gn_error lasterror()
 	{
 		gn_error result = gn_lib_lasterror(bk);
@@ -278,16 +281,17 @@ internal partial class Module1
 	/// Opens the phone for the state machine bk, which must already be loaded. The result code is
 	/// returned unchanged whether or not the open succeeds.
 	/// </summary>
+	[UnmanagedCallersOnly(EntryPoint = "phone_open")]
 	internal unsafe static gn_error phone_open()
 	{
 		gn_error gn_error = gn_lib_phone_open(bk);
 		if (gn_error == gn_error.GN_ERR_NONE)
 		{
-			// The data block sits at a fixed byte offset of 916 inside the state machine that bk
+			// The data block sits at a fixed byte offset of 992 inside the state machine that bk
 			// points to, so bj is only set after a successful open; until then the SMS wrappers,
 			// which all go through bj, have no block to use. The offset depends on the native
 			// struct layout and must change with it.
-			bj = (gn_data*)((nint)bk + 916);
+			bj = (gn_data*)((nint)bk + 992);
 		}
 		gn_error result = gn_error;
 		return result;
@@ -297,6 +301,7 @@ internal partial class Module1
 	/// Leaves bj unchanged, so after a close it still points into bk and the SMS wrappers must not
 	/// be called until the phone is opened again.
 	/// </summary>
+	[UnmanagedCallersOnly(EntryPoint = "phone_close")]
 	internal unsafe static gn_error phone_close()
 	{
 		return gn_lib_phone_close(bk);
@@ -306,36 +311,42 @@ internal partial class Module1
 	/// The model and the other phone detail getters below return native strings that belong to the
 	/// library; the caller must not free them.
 	/// </summary>
+	[UnmanagedCallersOnly(EntryPoint = "get_phone_model")]
 	internal unsafe static sbyte* get_phone_model()
 	{
 		sbyte* result = gn_lib_get_phone_model(bk);
 		return result;
 	}
 
+	[UnmanagedCallersOnly(EntryPoint = "get_phone_product_name")]
 	internal unsafe static sbyte* get_phone_product_name()
 	{
 		sbyte* result = gn_lib_get_phone_product_name(bk);
 		return result;
 	}
 
+	[UnmanagedCallersOnly(EntryPoint = "get_phone_manufacturer")]
 	internal unsafe static sbyte* get_phone_manufacturer()
 	{
 		sbyte* result = gn_lib_get_phone_manufacturer(bk);
 		return result;
 	}
 
+	[UnmanagedCallersOnly(EntryPoint = "get_phone_revision")]
 	internal unsafe static sbyte* get_phone_revision()
 	{
 		sbyte* result = gn_lib_get_phone_revision(bk);
 		return result;
 	}
 
+	[UnmanagedCallersOnly(EntryPoint = "get_phone_imei")]
 	internal unsafe static sbyte* get_phone_imei()
 	{
 		sbyte* result = gn_lib_get_phone_imei(bk);
 		return result;
 	}
 
+	[UnmanagedCallersOnly(EntryPoint = "cfg_get")]
 	internal unsafe static sbyte* cfg_get(sbyte* section, sbyte* key)
 	{
 		sbyte* result = gn_lib_cfg_get(section, key);
@@ -345,12 +356,14 @@ internal partial class Module1
 	/// <summary>
 	/// Both counts are written through the caller's pointers, which must point at writable ints.
 	/// </summary>
+	[UnmanagedCallersOnly(EntryPoint = "addressbook_memstat")]
 	internal unsafe static gn_error addressbook_memstat(gn_memory_type memory_type, int* num_used, int* num_free)
 	{
 		gn_error result = gn_lib_addressbook_memstat(bk, memory_type, num_used, num_free);
 		return result;
 	}
 
+	[UnmanagedCallersOnly(EntryPoint = "phonebook_entry_isempty")]
 	internal unsafe static int phonebook_entry_isempty(gn_memory_type memory_type, int index)
 	{
 		int result = gn_lib_phonebook_entry_isempty(bk, memory_type, index);
@@ -361,48 +374,56 @@ internal partial class Module1
 	/// Reads one entry into the state held by bk; the get_pb_ getters below return fields of the
 	/// most recently read entry.
 	/// </summary>
+	[UnmanagedCallersOnly(EntryPoint = "phonebook_read_entry")]
 	internal unsafe static gn_error phonebook_read_entry(gn_memory_type memory_type, int index)
 	{
 		gn_error result = gn_lib_phonebook_read_entry(bk, memory_type, index);
 		return result;
 	}
 
+	[UnmanagedCallersOnly(EntryPoint = "get_pb_name")]
 	internal unsafe static sbyte* get_pb_name()
 	{
 		sbyte* result = gn_lib_get_pb_name(bk);
 		return result;
 	}
 
+	[UnmanagedCallersOnly(EntryPoint = "get_pb_number")]
 	internal unsafe static sbyte* get_pb_number()
 	{
 		sbyte* result = gn_lib_get_pb_number(bk);
 		return result;
 	}
 
+	[UnmanagedCallersOnly(EntryPoint = "get_pb_caller_group")]
 	internal unsafe static gn_phonebook_group_type get_pb_caller_group()
 	{
 		gn_phonebook_group_type result = gn_lib_get_pb_caller_group(bk);
 		return result;
 	}
 
+	[UnmanagedCallersOnly(EntryPoint = "get_pb_memtype")]
 	internal unsafe static gn_memory_type get_pb_memtype()
 	{
 		gn_memory_type result = gn_lib_get_pb_memtype(bk);
 		return result;
 	}
 
+	[UnmanagedCallersOnly(EntryPoint = "get_pb_location")]
 	internal unsafe static int get_pb_location()
 	{
 		int result = gn_lib_get_pb_location(bk);
 		return result;
 	}
 
+	[UnmanagedCallersOnly(EntryPoint = "get_pb_date")]
 	internal unsafe static gn_timestamp get_pb_date()
 	{
 		gn_timestamp result = gn_lib_get_pb_date(bk);
 		return result;
 	}
 
+	[UnmanagedCallersOnly(EntryPoint = "get_pb_num_subentries")]
 	internal unsafe static int get_pb_num_subentries()
 	{
 		int result = gn_lib_get_pb_num_subentries(bk);
@@ -413,36 +434,42 @@ internal partial class Module1
 	/// index selects a sub-entry of the current entry and should stay below get_pb_num_subentries.
 	/// The three out pointers must be writable.
 	/// </summary>
+	[UnmanagedCallersOnly(EntryPoint = "get_pb_subentry")]
 	internal unsafe static gn_error get_pb_subentry(int index, gn_phonebook_entry_type* entry_type, gn_phonebook_number_type* number_type, sbyte** number)
 	{
 		gn_error result = gn_lib_get_pb_subentry(bk, index, entry_type, number_type, number);
 		return result;
 	}
 
+	[UnmanagedCallersOnly(EntryPoint = "phonebook_entry_delete")]
 	internal unsafe static gn_error phonebook_entry_delete(gn_memory_type memory_type, int index)
 	{
 		gn_error result = gn_lib_phonebook_entry_delete(bk, memory_type, index);
 		return result;
 	}
 
+	[UnmanagedCallersOnly(EntryPoint = "get_supported_phone_model")]
 	internal unsafe static sbyte* get_supported_phone_model(int num)
 	{
 		sbyte* result = gn_lib_get_supported_phone_model(num);
 		return result;
 	}
 
+	[UnmanagedCallersOnly(EntryPoint = "str2memory_type")]
 	internal unsafe static gn_memory_type str2memory_type(sbyte* s)
 	{
 		gn_memory_type result = gn_str2memory_type(s);
 		return result;
 	}
 
+	[UnmanagedCallersOnly(EntryPoint = "memory_type2str")]
 	internal unsafe static sbyte* memory_type2str(gn_memory_type mt)
 	{
 		sbyte* result = gn_memory_type2str(mt);
 		return result;
 	}
 
+	[UnmanagedCallersOnly(EntryPoint = "timestamp_isvalid")]
 	internal static int timestamp_isvalid(gn_timestamp dt)
 	{
 		int result = gn_timestamp_isvalid(dt);
@@ -450,49 +477,54 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Stores the caller's message pointer into the data block at byte offset 12 before the call,
+	/// Stores the caller's message pointer into the data block at byte offset 24 before the call,
 	/// because the native save reads the message from the data block rather than from an argument.
 	/// The caller keeps ownership of sms, and the pointer stays in the data block after the call
 	/// returns.
 	/// </summary>
+	[UnmanagedCallersOnly(EntryPoint = "sms_save")]
 	internal unsafe static gn_error sms_save(gn_sms* sms)
 	{
-		*(gn_sms**)((nint)bj + 12) = sms;
+		*(gn_sms**)((nint)bj + 24) = sms;
 		gn_error result = gn_sms_save(bj, bk);
 		return result;
 	}
 
 	/// <summary>
-	/// The native call fills whatever message the data block points to at offset 12, then 19060
+	/// The native call fills whatever message the data block points to at offset 24, then 19080
 	/// bytes are copied from there into the caller's buffer. The caller's buffer must hold at least
-	/// 19060 bytes, and the offset-12 pointer must already point at a valid message, for example
+	/// 19080 bytes, and the offset-24 pointer must already point at a valid message, for example
 	/// one left by an earlier save or delete, since this method does not set it.
 	/// </summary>
+	[UnmanagedCallersOnly(EntryPoint = "sms_get")]
 	internal unsafe static gn_error sms_get(gn_sms* sms)
 	{
 		gn_error result = gn_sms_get(bj, bk);
 		// The copy runs even when the native call returns an error, so the caller's buffer is
 		// overwritten either way; check the returned code before trusting the contents.
-		memcpy(sms, *(gn_sms**)((nint)bj + 12), 19060u);
+		memcpy(sms, *(gn_sms**)((nint)bj + 24), 19080u);
 		return result;
 	}
 
 	/// <summary>
-	/// Same contract as sms_get: the offset-12 pointer must already be set, the caller's buffer
-	/// must take 19060 bytes, and the copy happens whatever the result.
+	/// Same contract as sms_get: the offset-24 pointer must already be set, the caller's buffer
+	/// must take 19080 bytes, and the copy happens whatever the result.
 	/// </summary>
+	[UnmanagedCallersOnly(EntryPoint = "sms_get_no_validate")]
 	internal unsafe static gn_error sms_get_no_validate(gn_sms* sms)
 	{
 		gn_error result = gn_sms_get_no_validate(bj, bk);
-		memcpy(sms, *(gn_sms**)((nint)bj + 12), 19060u);
+		memcpy(sms, *(gn_sms**)((nint)bj + 24), 19080u);
 		return result;
 	}
 
 	/// <summary>
 	/// Works on the data block bj, so it needs a successful phone_open first.
 	/// </summary>
+	[UnmanagedCallersOnly(EntryPoint = "sms_get_folder_changes")]
 	internal unsafe static gn_error sms_get_folder_changes(int has_folders)
 	{
+		*(void**)((nint)bj + 524344) = sms_status;
 		gn_error result = gn_sms_get_folder_changes(bj, bk, has_folders);
 		return result;
 	}
@@ -501,20 +533,22 @@ internal partial class Module1
 	/// Points the data block at the caller's message first, because the native delete finds its
 	/// target through the data block, not through an argument.
 	/// </summary>
+	[UnmanagedCallersOnly(EntryPoint = "sms_delete")]
 	internal unsafe static gn_error sms_delete(gn_sms* sms)
 	{
-		*(gn_sms**)((nint)bj + 12) = sms;
+		*(gn_sms**)((nint)bj + 24) = sms;
 		gn_error result = gn_sms_delete(bj, bk);
 		return result;
 	}
 
 	/// <summary>
-	/// Same order as sms_delete: the offset-12 pointer must be written before the native call reads
+	/// Same order as sms_delete: the offset-24 pointer must be written before the native call reads
 	/// it.
 	/// </summary>
+	[UnmanagedCallersOnly(EntryPoint = "sms_delete_no_validate")]
 	internal unsafe static gn_error sms_delete_no_validate(gn_sms* sms)
 	{
-		*(gn_sms**)((nint)bj + 12) = sms;
+		*(gn_sms**)((nint)bj + 24) = sms;
 		gn_error result = gn_sms_delete_no_validate(bj, bk);
 		return result;
 	}
@@ -522,6 +556,7 @@ internal partial class Module1
 	/// <summary>
 	/// Returns a native string for the error code; it is not copied here.
 	/// </summary>
+	[UnmanagedCallersOnly(EntryPoint = "error_print")]
 	internal unsafe static sbyte* error_print(gn_error e)
 	{
 		sbyte* result = gn_error_print(e);
