@@ -132,4 +132,5 @@ class Phone(socketserver.StreamRequestHandler):
 if __name__ == "__main__":
     socketserver.TCPServer.allow_reuse_address = True
     with socketserver.TCPServer(("127.0.0.1", int(sys.argv[1])), Phone) as server:
+        print("phone listening on 127.0.0.1:%s" % sys.argv[1], flush=True)
         server.serve_forever()
