@@ -25,6 +25,8 @@ SMS_STORE_SIZE = 50
 SMS_STORE = {1: [1, "0791447758100650040C9144770009103200006210102143050014"
                     "C8329BFD0699E5EF36888E2E83E0E8B7BB0C"]}
 INVALID_INDEX = "+CMS ERROR: 321"
+# commands whose PDU follows the "> " prompt
+PDU_COMMAND = re.compile(r"AT\+(CMGS|CMGW)=\d+(?:,(\d))?")
 
 
 def tpdu_length(pdu):
@@ -79,7 +81,7 @@ def answer(command, pdu=None):
             return ["OK"]
         stat, stored = SMS_STORE[index]
         return ["+CMGR: %d,,%d" % (stat, tpdu_length(stored)), stored, "OK"]
-    match = re.fullmatch(r"AT\+(CMGS|CMGW)=\d+(?:,(\d))?", cmd)
+    match = PDU_COMMAND.fullmatch(cmd)
     if match and pdu is not None:
         if match.group(1) == "CMGS":
             with open(sys.argv[2], "a") as log:
@@ -121,7 +123,7 @@ class Phone(socketserver.StreamRequestHandler):
                     self.request.sendall(line.encode() + b"\r")
                     if not line:
                         continue
-                    if re.fullmatch(r"AT\+CMG[SW]=\d+(,\d)?", line.upper()):
+                    if PDU_COMMAND.fullmatch(line.upper()):
                         command = line
                         self.request.sendall(b"\r\n> ")
                         continue

@@ -42,12 +42,9 @@ internal partial class Module1
 		{
 			length = max;
 		}
-		// user_data[0]: GN_SMS_DATA_Text, its length, and the text at u.text.
-		*(int*)((nint)(&sms) + 132) = 1;
-		*(uint*)((nint)(&sms) + 136) = length;
-		memcpy((void*)((nint)(&sms) + 144), message, length);
 		*(int*)((nint)(&sms) + 4) = deliveryReport;
-		return sms_deliver(&sms);
+		// GN_SMS_DATA_Text
+		return sms_deliver(&sms, 1, message, length);
 	}
 
 	/// <summary>
@@ -69,13 +66,10 @@ internal partial class Module1
 			return result;
 		}
 		void* data = *(void**)((nint)(&wap_push) + 24);
-		int length = *(int*)((nint)(&wap_push) + 32);
-		// user_data[0]: GN_SMS_DATA_WAPPush with the encoded bytes.
-		*(int*)((nint)(&sms) + 132) = 9;
-		*(int*)((nint)(&sms) + 136) = length;
-		memcpy((void*)((nint)(&sms) + 144), data, (uint)length);
+		// GN_SMS_DATA_WAPPush
+		result = sms_deliver(&sms, 9, data, *(uint*)((nint)(&wap_push) + 32));
 		free(data);
-		return sms_deliver(&sms);
+		return result;
 	}
 
 	/// <summary>
@@ -113,11 +107,14 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Ends user data after user_data[0], points data->sms at the message, sends it and frees the
-	/// reference array that gnokii allocates.
+	/// Puts length bytes of data into user_data[0] as the given type and ends user data there, points
+	/// data->sms at the message, sends it and frees the reference array that gnokii allocates.
 	/// </summary>
-	private unsafe static gn_error sms_deliver(gn_sms* sms)
+	private unsafe static gn_error sms_deliver(gn_sms* sms, int type, void* data, uint length)
 	{
+		*(int*)((nint)sms + 132) = type;
+		*(uint*)((nint)sms + 136) = length;
+		memcpy((void*)((nint)sms + 144), data, length);
 		*(int*)((nint)sms + 6356) = 0;
 		*(gn_sms**)((nint)bj + 24) = sms;
 		gn_error result = gn_sms_send(bj, bk);
