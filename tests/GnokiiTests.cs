@@ -176,12 +176,17 @@ namespace GnokiiDLL.Tests
             IntPtr copy = Marshal.AllocHGlobal(19080);
             try
             {
-                Assert.Equal(0, Wrap.sms_save(sms));
-                // sms_get reads the message that sms_save left in the data block: its memory and location.
-                Assert.Equal(0, Wrap.sms_get(copy));
-                Assert.Equal("Stored text", Text(copy));
                 // libgnokii's AT driver has no operation for the two no_validate variants.
                 Assert.Equal((int)GnokiiError.GN_ERR_NOTIMPLEMENTED, Wrap.sms_get_no_validate(copy));
+                // sms_get reads the memory and location that its caller sets, here the phone's stored message.
+                Marshal.WriteInt32(copy, 16, Wrap.ME);
+                Marshal.WriteInt32(copy, 20, 1);
+                Assert.Equal(0, Wrap.sms_get(copy));
+                Assert.Equal("Hello from the phone", Text(copy));
+                Assert.Equal(0, Wrap.sms_save(sms));
+                Marshal.WriteInt32(copy, 20, Marshal.ReadInt32(sms, 20));
+                Assert.Equal(0, Wrap.sms_get(copy));
+                Assert.Equal("Stored text", Text(copy));
                 Assert.Equal((int)GnokiiError.GN_ERR_NOTIMPLEMENTED, Wrap.sms_delete_no_validate(sms));
                 Assert.Equal(0, Wrap.sms_get_folder_changes(0));
                 Assert.Equal(0, Wrap.sms_delete(sms));

@@ -491,14 +491,14 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The native call fills whatever message the data block points to at offset 24, then 19080
-	/// bytes are copied from there into the caller's buffer. The caller's buffer must hold at least
-	/// 19080 bytes, and the offset-24 pointer must already point at a valid message, for example
-	/// one left by an earlier save or delete, since this method does not set it.
+	/// Points the data block at the caller's message at offset 24, as sms_save does, so the native
+	/// call reads the memory type and location that the caller set and fills that message; the 19080
+	/// bytes are then copied onto the caller's buffer, which must hold at least 19080 bytes.
 	/// </summary>
 	[UnmanagedCallersOnly(EntryPoint = "sms_get")]
 	internal unsafe static gn_error sms_get(gn_sms* sms)
 	{
+		*(gn_sms**)((nint)bj + 24) = sms;
 		gn_error result = gn_sms_get(bj, bk);
 		// The copy runs even when the native call returns an error, so the caller's buffer is
 		// overwritten either way; check the returned code before trusting the contents.
@@ -507,12 +507,13 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Same contract as sms_get: the offset-24 pointer must already be set, the caller's buffer
-	/// must take 19080 bytes, and the copy happens whatever the result.
+	/// Same contract as sms_get: the offset-24 pointer is set to the caller's message, the caller's
+	/// buffer must take 19080 bytes, and the copy happens whatever the result.
 	/// </summary>
 	[UnmanagedCallersOnly(EntryPoint = "sms_get_no_validate")]
 	internal unsafe static gn_error sms_get_no_validate(gn_sms* sms)
 	{
+		*(gn_sms**)((nint)bj + 24) = sms;
 		gn_error result = gn_sms_get_no_validate(bj, bk);
 		memcpy(sms, *(gn_sms**)((nint)bj + 24), 19080u);
 		return result;
