@@ -492,16 +492,16 @@ internal partial class Module1
 
 	/// <summary>
 	/// Points the data block at the caller's message at offset 24, as sms_save does, so the native
-	/// call reads the memory type and location that the caller set and fills that message; the 19080
-	/// bytes are then copied onto the caller's buffer, which must hold at least 19080 bytes.
+	/// call reads the memory type and location that the caller set and fills that message, which
+	/// must hold at least 19080 bytes; the copy that follows is from that same message onto itself.
 	/// </summary>
 	[UnmanagedCallersOnly(EntryPoint = "sms_get")]
 	internal unsafe static gn_error sms_get(gn_sms* sms)
 	{
 		*(gn_sms**)((nint)bj + 24) = sms;
 		gn_error result = gn_sms_get(bj, bk);
-		// The copy runs even when the native call returns an error, so the caller's buffer is
-		// overwritten either way; check the returned code before trusting the contents.
+		// The native call may fill the caller's buffer in part before it returns an error; check the
+		// returned code before trusting the contents.
 		memcpy(sms, *(gn_sms**)((nint)bj + 24), 19080u);
 		return result;
 	}
