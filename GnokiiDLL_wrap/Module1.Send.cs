@@ -11,8 +11,7 @@ internal partial class Module1
 	{
 		fixed (gn_statemachine** state = &bk)
 		{
-			gn_error result = gn_lib_phoneprofile_load(configname, state);
-			return result;
+			return gn_lib_phoneprofile_load(configname, state);
 		}
 	}
 
@@ -21,8 +20,7 @@ internal partial class Module1
 	{
 		fixed (gn_statemachine** state = &bk)
 		{
-			gn_error result = gn_lib_phoneprofile_free(state);
-			return result;
+			return gn_lib_phoneprofile_free(state);
 		}
 	}
 

@@ -284,8 +284,8 @@ internal partial class Module1
 	[UnmanagedCallersOnly(EntryPoint = "phone_open")]
 	internal unsafe static gn_error phone_open()
 	{
-		gn_error gn_error = gn_lib_phone_open(bk);
-		if (gn_error == gn_error.GN_ERR_NONE)
+		gn_error result = gn_lib_phone_open(bk);
+		if (result == gn_error.GN_ERR_NONE)
 		{
 			// The data block sits at a fixed byte offset of 992 inside the state machine that bk
 			// points to, so bj is only set after a successful open; until then the SMS wrappers,
@@ -293,7 +293,6 @@ internal partial class Module1
 			// struct layout and must change with it.
 			bj = (gn_data*)((nint)bk + 992);
 		}
-		gn_error result = gn_error;
 		return result;
 	}
 
