@@ -501,7 +501,7 @@ internal partial class Module1
 		gn_error result = gn_sms_get(bj, bk);
 		// The native call may fill the caller's buffer in part before it returns an error; check the
 		// returned code before trusting the contents.
-		memcpy(sms, *(gn_sms**)((nint)bj + 24), 19080u);
+		memcpy(sms, *(gn_sms**)((nint)bj + 24), (uint)sizeof(gn_sms));
 		return result;
 	}
 
@@ -514,7 +514,7 @@ internal partial class Module1
 	{
 		*(gn_sms**)((nint)bj + 24) = sms;
 		gn_error result = gn_sms_get_no_validate(bj, bk);
-		memcpy(sms, *(gn_sms**)((nint)bj + 24), 19080u);
+		memcpy(sms, *(gn_sms**)((nint)bj + 24), (uint)sizeof(gn_sms));
 		return result;
 	}
 
