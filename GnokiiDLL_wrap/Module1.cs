@@ -492,7 +492,8 @@ internal partial class Module1
 	/// <summary>
 	/// Points the data block at the caller's message at offset 24, as sms_save does, so the native
 	/// call reads the memory type and location that the caller set and fills that message, which
-	/// must hold at least 19080 bytes; the copy that follows is from that same message onto itself.
+	/// must hold at least 19080 bytes and be zero elsewhere, as libgnokii reads more of it; the copy
+	/// that follows is from that same message onto itself.
 	/// </summary>
 	[UnmanagedCallersOnly(EntryPoint = "sms_get")]
 	internal unsafe static gn_error sms_get(gn_sms* sms)

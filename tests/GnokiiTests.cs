@@ -174,16 +174,18 @@ namespace GnokiiDLL.Tests
             Open();
             IntPtr sms = NewSms("Stored text");
             IntPtr copy = Marshal.AllocHGlobal(19080);
+            // libgnokii reads more of the message than its memory and location: a caller clears it first.
+            Marshal.Copy(new byte[19080], 0, copy, 19080);
             try
             {
                 // libgnokii's AT driver has no operation for the two no_validate variants.
                 Assert.Equal((int)GnokiiError.GN_ERR_NOTIMPLEMENTED, Wrap.sms_get_no_validate(copy));
-                // sms_get reads the memory and location that its caller sets, here the phone's stored message.
+                Assert.Equal(0, Wrap.sms_save(sms));
+                // sms_get reads the memory and location that its caller sets, not the saved message's.
                 Marshal.WriteInt32(copy, 16, Wrap.ME);
                 Marshal.WriteInt32(copy, 20, 1);
                 Assert.Equal(0, Wrap.sms_get(copy));
                 Assert.Equal("Hello from the phone", Text(copy));
-                Assert.Equal(0, Wrap.sms_save(sms));
                 Marshal.WriteInt32(copy, 20, Marshal.ReadInt32(sms, 20));
                 Assert.Equal(0, Wrap.sms_get(copy));
                 Assert.Equal("Stored text", Text(copy));
